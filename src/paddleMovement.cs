@@ -11,8 +11,8 @@ public class paddleMovement : MonoBehaviour
     void Update()
     {
         float paddleSpeed = 5f;
-        // Axis input moves up to 5 units per frame, not scaled by time.
-        float x = transform.position.x + Input.GetAxis("Horizontal") * paddleSpeed;
+        // Axis input moves up to 5 units per second, scaled by frame time.
+        float x = transform.position.x + Input.GetAxis("Horizontal") * paddleSpeed * Time.deltaTime;
         // Keeps the paddle within x of -2.3 to 2.3 at a fixed height of -3.5.
         playerPosition = new Vector3(Mathf.Clamp(x, -2.3f, 2.3f), -3.5f);
         transform.position = playerPosition;
