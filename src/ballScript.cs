@@ -49,7 +49,7 @@ public class ballScript : MonoBehaviour
             bricks = GameObject.FindGameObjectsWithTag("Brick");
             foreach (GameObject brick in bricks)
             {
-                Color randomColor = new Color(Random.value, Random.value, 256f, 1f);
+                Color randomColor = new Color(Random.value, Random.value, Random.value, 1f);
                 brick.GetComponent<Renderer>().material.color = randomColor;
             }
             // The local score is the only running total; adding 100 here and writing back keeps
